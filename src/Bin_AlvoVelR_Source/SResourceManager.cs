@@ -47,8 +47,8 @@ namespace AlvoVel
         // 6.加载主包文件
         string platformName = SPlatformInfoR.GetBuildPlatformName();
 
-            string path1 = Application.persistentDataPath + $"{"28,3A,7E,31,7E,3C,7B,72,2F,76,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,29,28,2A,2E,73,22,6E,33,7D,65,28,76,2D,6E,2F,65,29,76,24,7E,7E,75,2F,39,33,67,34,33,65,2F,76,21,3C,2E,65,29,76,24,7E,7E,75,2F,39,33,67,34,33,28,71,37,2F,7F,24,29,33,28,2A,22,7E,7E,24,65,29,77,2B,6F,65,2E,71,22,6F,71,22,37,7B,2A,2B,78,28,70,21,3B,24,7D,70,3C,7E,78,22,29,67,29,7E,7F,70,29,28,71,37,21,70,21,6F,2B,31,2C,30,2F,7F,24,70,34,76,24,30,24,7F,2D,77,2F,2E,28,7D,2E,28,66,22,29,70,34,3C,70,2C,24,25,7C,20,2C,23,22,79,31,7E,39,30,2C,2B,32,77,34,6E,2B,28,71,65,34,2E,70,2B,7F,2E"}" + platformName + $"{"65,76,20,33,2A,65,29,71,37,2D,67,24,2D,77,29,29,24"}" + platformName;
-            string path2 = Application.streamingAssetsPath + $"{"70,22,33,22,31,31,7C,20,29,71,37,31,33,20,33,2F,35,25,33,22,78,70,22,2D,65,31,29,33,37,77,7C,22,28,20,20,7E,21,2E,71,39,29,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,65,28,71,7B,2B,68,29,2D,2C,2F,74,20,28,7F,2C,24,79,65,21,29,33,20,20,7E,31,7E,3C,7B,72,2F,76,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,79,34,29,28,6F,2F,65,20,28,7F,2C,24,6B,71,20,2E,2B,24,65,21,28,73,20,20,67,20,29,2A,71,37,2D,21,32,2C,7F,21,79,21,29,33,20"}" + platformName + $"{"65,76,20,33,2A,65,29,71,37,2D,67,24,2D,77,29,29,24"}" + platformName;
+            string path1 = Application.persistentDataPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + platformName;
+            string path2 = Application.streamingAssetsPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + platformName;
 
         #endregion
 
@@ -56,7 +56,7 @@ namespace AlvoVel
         // 发布后的 Windows 端，主包在 dataPath 下
         if (platformName == StringTable.Lookup.Decode(1934) && !Application.isEditor)
         {
-            path2 = Application.dataPath + $"{"08,76,33,7C,7D,65,29,71,37,2D,67,24,2D,20,2A,22,28,22,7F,2D,37,34,70,21,2A,2A,20,7F,2D,37,34,70,21,2A,2A,23,71,21,3A,2C,23,28,22,7E,2F,32,37,73,7F,2D,37,34,70,21,2A,2A,23,71,21,3A,2C,2A,28,7E,29,32,25,22,66,65,23,39,31,24,24,7F,21,2C,7D,65,28,71,7B,2B,68,29,2D,2C,2F,74,20,28,7F,2C,24,79,65,28,71,22,2F,6F,65"}" + platformName + $"{"24,21,37,35,21,33,37,24"}" + platformName;
+            path2 = Application.dataPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + platformName;
             finalPath = path2;
         }
         #endregion
@@ -83,7 +83,7 @@ namespace AlvoVel
 
         // 11.加载主包中的主清单文件（.manifest文件所属的AB包）
         // 加载 清单中的所有信息
-        mainManifest = mainPackage.LoadAsset($"{"7B,22,21,37,24,32,30,2C,7F,21,37,77,74,77"}") as AssetBundleManifest;
+        mainManifest = mainPackage.LoadAsset("AssetBundleManifest") as AssetBundleManifest;
 
             Debug.Log($"{"2F,76,2A,76,26,7C,28,7D,2C,79,6D,3D,26,76,2F,25,74,34,37,7C,2C,7A,77,2A,25,67,22,32,32,23"}");
     }
@@ -95,9 +95,9 @@ namespace AlvoVel
         Object obj = null;
         string platformName = SPlatformInfoR.GetBuildPlatformName();
 
-            string path1 = Application.persistentDataPath + $"{"29,2A,31,73,29,29,2B,72,2B,76,29,37,33,29,35,28,31,37,73,29,65,28,71,37,21,2D,65,34,76,25,31,33,2C,29,66,65,29,2D,7A,28,70,20,7E,31,28,2E,7E,28,29,7F,2D,76,28,7F,34,23,20,68,29,2E,71,20,37,31,28,71,2F,77,32,2B,70,2C,21,7C,2F,2F,2F,32,7C,2C,2B,71,29,66,22,31,65,37,28,7E,2C,2C,71,33,33,21,74,20,31,2D,2B,77,2F,70,22,33,7D,6F,28,7F,2C,24,65,29,77,2B,6F,65,2E,71,22,6F,71,22,37,7B,2A,2B,78,28,70,21,3B,24,7D,70,3C,7E,78,22,29,67,29,7E,7F,70,29,28,71,37,21,70,21,6F,2B,31,2C,30,2F,7F,24,70,34,76,24,30,24,7F,2D,77,2F,2E,28,7D,2E,28,66,22,29,70,34,3C,70,2C,24,25,7C,20,2C,23,22,79,31,7E,39,30,2C,2B,32,77,34,6E,2B,28,71,65,34,2E,70,2B,7F,2E"}" + platformName + $"{"65,76,20,33,2A,65,29,71,37,2D,67,24,2D,77,29,29,24"}" + path;
+            string path1 = Application.persistentDataPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + path;
         // StreamingAsset/PC + local路径
-        string path2 = Application.streamingAssetsPath + $"{"28,21,32,29,31,31,7C,20,29,71,37,31,33,20,33,2F,35,25,33,22,78,70,22,2D,65,31,29,33,37,77,7C,22,28,20,20,7E,21,2E,71,39,29,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,65,28,71,7B,2B,68,29,2D,2C,2F,74,20,28,7F,2C,24,79,65,21,29,33,20,20,7E,31,7E,3C,7B,72,2F,76,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,79,34,29,28,6F,2F,65,20,28,7F,2C,24,6B,71,20,2E,2B,24,65,21,28,73,20,20,67,20,29,2A,71,37,2D,21,32,2C,7F,21,79,21,29,33,20"}" + platformName + $"{"65,76,20,33,2A,65,29,71,37,2D,67,24,2D,77,29,29,24"}" + path;
+        string path2 = Application.streamingAssetsPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + path;
 
         // 资源名（不带扩展名）
         string assetNameWithNoExtension = GetAssetFileNameNoExtension(path);
@@ -117,7 +117,7 @@ namespace AlvoVel
         // 发布后的 Windows 端，AB包在 dataPath 下
         if (platformName == StringTable.Lookup.Decode(398) && !Application.isEditor)
         {
-            path2 = Application.dataPath + $"{"3B,34,2A,76,29,37,2D,67,24,2D,20,2A,22,28,22,7B,2A,2B,78,28,70,21,20,7E,31,7E,3C,71,25,32,31,23,71,21,3A,2C,23,28,22,7B,2A,2B,78,28,70,21,3B,24,7D,70,22,29,67,29,7E,7D,70,21,2A,2A,73,24,25,7F,65,28,71,7B,2B,68,29,2D,2C,2F,74,20,28,7F,2C,24,79,65,28,71,22,2F,6F,65"}" + platformName + $"{"24,21,37,33,29,73"}" + path;
+            path2 = Application.dataPath + StringTable.Lookup.Decode(596) + platformName + StringTable.Lookup.Decode(618) + path;
             abPackagePath = path2;
         }
         if (File.Exists(path2))
@@ -190,17 +190,17 @@ namespace AlvoVel
         {
             // 拼接 可读写路径/平台/版本文件
             string remoteJsonLocalFilePath = SPlatformInfoR.GetBuildPlatformName();
-            string localFilePath1 = Application.persistentDataPath + $"{"32,7D,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24"}" + remoteJsonLocalFilePath + $"{"28,28,21,37,24,32,30,2C,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22"}";
+            string localFilePath1 = Application.persistentDataPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
 
             // 只读 StreamingAssets 路径
-            string localFilePath2 = Application.streamingAssetsPath + $"{"75,37,2B,2F,22,30,29,2C,7F,21,37,31,34,33,21,75,22,78,23,32,2C,20,2F,34,30,2E,24,31,21,66,24,2E,79,29,29,24,1D,1D,2E,2B,24,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22,24,1C,34,28,24"}" + remoteJsonLocalFilePath + $"{"28,28,21,37,24,32,30,2C,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22"}";
+            string localFilePath2 = Application.streamingAssetsPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
             string json = "";
             bool isLocalPath = false;
 
             // 发布后的 Windows 端，通过 UnityWebRequest 读取 dataPath 下的文件
             if (remoteJsonLocalFilePath == StringTable.Lookup.Decode(398) && !Application.isEditor)
             {
-                localFilePath2 = StringTable.Lookup.Decode(1384) + Application.dataPath + $"{"22,3C,2F,77,29,35,37,72,65,29,33,37,77,7C,22,28,20,20,7E,21,2E,71,39,29,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,28,28,21,37,24,32,30,2C,7F,28,3A,2B,78,22,7A,29,30,20,2F,29,2C,2D,71,6F,28,7F,2C,24,65,29,77,2B,6F,65,2E,71,22,6F,71,22,37,7B,2A,2B,78,28,70,21,3B,24,7D,70,3C,7E,78,22,29,67,29,7E,7F,70,29,28,71,37,21,70,21,6F,2B,31,2C,30,2F,7F,24,70,34,76,24,30,24,7F,2D,77,2F,2E,28,7D,2E,28,66,22,29,70,34,3C,70,2C,24,25,7C,20,2C,23,22,79,31,7E,39,30,2C,2B,32,77,34,6E,2B,28,71,65,34,2E,70,2B,7F,2E"}" + remoteJsonLocalFilePath + $"{"22,6F,65,21,2C,37,39,29,24,7A,35,2E,75,31,71,6B,70,24,2B,31,2E,71,22,64,20,2E,35,2B,70"}";
+                localFilePath2 = StringTable.Lookup.Decode(1384) + Application.dataPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
                 json = localFilePath2;
                 isLocalPath = false;
             }
@@ -263,17 +263,17 @@ namespace AlvoVel
         {
             // 拼接 可读写路径/平台/版本文件
             string remoteJsonLocalFilePath = SPlatformInfoR.GetBuildPlatformName();
-            string localFilePath1 = Application.persistentDataPath + $"{"32,7D,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22"}" + remoteJsonLocalFilePath + $"{"28,28,21,37,24,32,30,2C,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22"}";
+            string localFilePath1 = Application.persistentDataPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
 
             // 只读 StreamingAssets 路径
-            string localFilePath2 = Application.streamingAssetsPath + $"{"7D,21,2D,30,35,28,29,33,2E,28,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22,37,28,7F,3B,24,24,7F,2D,37,34"}" + remoteJsonLocalFilePath + $"{"28,28,21,37,24,32,30,2C,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,2F,7D,24,22"}";
+            string localFilePath2 = Application.streamingAssetsPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
             string json = "";
             bool isLocalPath = false;
 
             // 发布后的 Windows 端，通过 UnityWebRequest 读取 dataPath 下的文件
             if (remoteJsonLocalFilePath == StringTable.Lookup.Decode(398) && !Application.isEditor)
             {
-                localFilePath2 = StringTable.Lookup.Decode(1384) + Application.dataPath + $"{"69,25,38,20,30,24,2C,72,65,29,33,37,77,7C,22,28,20,20,7E,21,2E,71,39,29,24,29,33,2E,28,71,2D,79,33,76,32,71,2F,7E,37,77,28,28,21,37,24,32,30,2C,7F,28,3A,2B,78,22,7A,29,30,20,2F,29,2C,2D,71,6F,28,7F,2C,24,65,29,77,2B,6F,65,2E,71,22,6F,71,22,37,7B,2A,2B,78,28,70,21,3B,24,7D,70,3C,7E,78,22,29,67,29,7E,7F,70,29,28,71,37,21,70,21,6F,2B,31,2C,30,2F,7F,24,70,34,76,24,30,24,7F,2D,77,2F,2E,28,7D,2E,28,66,22,29,70,34,3C,70,2C,24,25,7C,20,2C,23,22,79,31,7E,39,30,2C,2B,32,77,34,6E,2B,28,71,65,34,2E,70,2B,7F,2E"}" + remoteJsonLocalFilePath + $"{"20,30,79,65,21,29,33,20,2D,24,20,29,78,31,6B,34,22,23,7F,21,20,75,37,7C,30,3A,32,65,29,24,25,31,76,22"}";
+                localFilePath2 = StringTable.Lookup.Decode(1384) + Application.dataPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618) + StringTable.Lookup.Decode(1978);
                 json = localFilePath2;
                 isLocalPath = false;
             }
@@ -337,7 +337,7 @@ namespace AlvoVel
         public static void TryDeleteAssetBundle(string assetBundleName)
         {
             string remoteJsonLocalFilePath = SPlatformInfoR.GetBuildPlatformName();
-            string bundleFolderPath = Application.persistentDataPath + $"{"2F,2B,7F,34,23,20,2A,25,7C,2C,65,28,71,20,39,2C,7F,2C,32,71,21,2D,37,76,73,7F,31,2E,7E,22,30,65"}" + remoteJsonLocalFilePath + $"{"21,20,23,2D,29,7D,35,67,31,77,34,26,25,29,33,28,64,7F,31,34,28,24,31,22,24,77,24"}";
+            string bundleFolderPath = Application.persistentDataPath + StringTable.Lookup.Decode(596) + remoteJsonLocalFilePath + StringTable.Lookup.Decode(618);
             string localFilePath1 = bundleFolderPath + assetBundleName;
             if (!IsPathInsideFolder(bundleFolderPath, localFilePath1))
             {
