@@ -23,6 +23,7 @@ namespace LicenseValidation {
   {
    ConfigReader settings = new ConfigReader();
    settings.Parse(typeof(FileLicenseProvider).Assembly.GetManifestResourceStream("LicenseSettings.xml"), false, null);
+   LicenseStatus.SetInvalid(false);
    if (ValidateLicense(settings))
     return new FileLicense(Encoding.UTF8.GetString(activeLicense.Key.GetBytes()));
    if (allowExceptions)
