@@ -47,10 +47,6 @@ namespace UnityEngine.Networking
         // Synchronous: the request is complete when this returns.
         public void SendWebRequest()
         {
-            if (isDone)
-            {
-                throw new InvalidOperationException("UnityWebRequest has already been sent.");
-            }
             try
             {
                 WebRequest request = WebRequest.Create(uri);
@@ -66,18 +62,9 @@ namespace UnityEngine.Networking
             }
             catch (WebException e) when (e.Response is HttpWebResponse)
             {
-                using (HttpWebResponse response = (HttpWebResponse)e.Response)
-                {
-                    result = Result.ProtocolError;
-                    error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.StatusDescription;
-                    try
-                    {
-                        downloadHandler.text = ReadBody(response);
-                    }
-                    catch (Exception bodyError) when (bodyError is IOException || bodyError is WebException)
-                    {
-                    }
-                }
+                HttpWebResponse response = (HttpWebResponse)e.Response;
+                result = Result.ProtocolError;
+                error = "HTTP/1.1 " + (int)response.StatusCode + " " + response.StatusDescription;
             }
             catch (Exception e) when (e is WebException || e is IOException || e is UnauthorizedAccessException
                 || e is NotSupportedException || e is UriFormatException || e is System.Security.SecurityException)

@@ -219,13 +219,6 @@ namespace UnityEngine
 
         public void SetParent(Transform parent)
         {
-            for (Transform t = parent; t != null; t = t.parent)
-            {
-                if (t == this)
-                {
-                    throw new ArgumentException("A transform cannot be parented under itself or its own descendants.");
-                }
-            }
             if (this.parent != null)
             {
                 this.parent.children.Remove(this);
