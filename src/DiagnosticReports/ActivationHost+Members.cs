@@ -53,16 +53,18 @@ namespace DiagnosticReports
 				stream.Close();
 			byte[] data = input.ToArray();
 			using (Aes aes = Aes.Create())
-			using (SHA256 sha256 = SHA256.Create())
 			using (MD5 md5 = MD5.Create())
-			using (ICryptoTransform transform = encrypt ? aes.CreateEncryptor(sha256.ComputeHash(key), md5.ComputeHash(key)) : aes.CreateDecryptor(sha256.ComputeHash(key), md5.ComputeHash(key)))
-				return transform.TransformFinalBlock(data, 0, data.Length);
+			{
+				aes.Key = KeyGenerator.ComputeSha256Bytes(key);
+				aes.IV = md5.ComputeHash(key);
+				using (ICryptoTransform transform = encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
+					return transform.TransformFinalBlock(data, 0, data.Length);
+			}
 		}
 
 		internal static string ComputeHashBase64(string text)
 		{
-			using (SHA256 sha256 = SHA256.Create())
-				return Convert.ToBase64String(sha256.ComputeHash(Encoding.UTF8.GetBytes(text)));
+			return Convert.ToBase64String(KeyGenerator.ComputeSha256Bytes(text));
 		}
 
 		internal static class HashProvider
@@ -86,8 +88,9 @@ namespace DiagnosticReports
 			// 四个锁定标志选出本机的序列号：主板的三个序列号与 BIOS、硬盘的值
 			private static string JoinSegments(string kind, bool first, bool second, bool third, bool fourth)
 			{
-				string hardware = string.Join(StringTable.Lookup.Decode(4078), CollectSystemInfo().GetItems().SelectMany(item => Enumerable.Range(0, item.GetPropertyCount()).Select(i => item.GetProperty(i).GetValue())));
-				return kind + string.Join(StringTable.Lookup.Decode(4078), new[] { first ? "1" + GetFirstSerial() : "0", second ? "1" + GetSecondSerial() : "0", third ? "1" + GetThirdSerial() : "0", fourth ? "1" + hardware : "0" });
+				string separator = StringTable.Lookup.Decode(4078);
+				string hardware = fourth ? "1" + string.Join(separator, CollectSystemInfo().GetItems().SelectMany(item => Enumerable.Range(0, item.GetPropertyCount()).Select(i => item.GetProperty(i).GetValue()))) : "0";
+				return kind + string.Join(separator, new[] { first ? "1" + GetFirstSerial() : "0", second ? "1" + GetSecondSerial() : "0", third ? "1" + GetThirdSerial() : "0", hardware });
 			}
 
 			internal static string JoinPrimarySegments(bool first, bool second, bool third, bool fourth)
@@ -107,8 +110,13 @@ namespace DiagnosticReports
 
 			internal static byte[] ComputeSha256Bytes(string text)
 			{
+				return ComputeSha256Bytes(Encoding.UTF8.GetBytes(text));
+			}
+
+			internal static byte[] ComputeSha256Bytes(byte[] bytes)
+			{
 				using (SHA256 sha256 = SHA256.Create())
-					return sha256.ComputeHash(Encoding.UTF8.GetBytes(text));
+					return sha256.ComputeHash(bytes);
 			}
 
 			// 与 GenerateKeyStandard 同样：散列后取 20 位，分成 XXXX-XXXX-XXXX-XXXX-XXXX
