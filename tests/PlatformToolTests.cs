@@ -8,7 +8,7 @@ namespace AlvoVel.Tests
 {
     public class PlatformToolTests
     {
-        private const string Sep = "64,35,22,2D,76,32";
+        private const string Sep = "_";
 
         [Theory]
         [InlineData(RuntimePlatform.WindowsPlayer, "Windows")]
@@ -62,10 +62,10 @@ namespace AlvoVel.Tests
         }
 
         [Theory]
-        [InlineData(1000f, 3f, "333.33", "74,26")]
-        [InlineData(1536f, 1f, "1.5", "75,2B")]
-        [InlineData(2621440f, 1f, "2.5", "72,32")]
-        [InlineData(1073741824f, 1f, "1024", "72,32")]
+        [InlineData(1000f, 3f, "333.33", "B/s")]
+        [InlineData(1536f, 1f, "1.5", "KB/s")]
+        [InlineData(2621440f, 1f, "2.5", "MB/s")]
+        [InlineData(1073741824f, 1f, "1024", "MB/s")]
         public void DownloadSpeedScalesAtMostTwiceAndRounds(float bytes, float seconds, string number, string unit)
         {
             CultureInfo saved = CultureInfo.CurrentCulture;

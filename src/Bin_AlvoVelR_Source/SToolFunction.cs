@@ -29,24 +29,24 @@ namespace AlvoVel
         {
             //计算下载速度
             float speed = alreadyDownloadBytes / downloadTime;
-            string unit = $"{"74,26"}";
+            string unit = $"{"B/s"}";
 
             if (Math.Floor(speed / 1024) > 0)
             {
                 speed /= 1024;
-                unit = $"{"75,2B"}";
+                unit = $"{"KB/s"}";
             }
 
             if (Math.Floor(speed / 1024) > 0)
             {
                 speed /= 1024;
-                unit = $"{"72,32"}";
+                unit = $"{"MB/s"}";
             }
 
             //保留2位小数
             speed = (float)Math.Round(speed, 2);
 
-            string retDownloadSpeed = speed.ToString() + $"{"64,35,22,2D,76,32"}" + unit;
+            string retDownloadSpeed = speed.ToString() + $"{"_"}" + unit;
 
             return retDownloadSpeed;
         }
