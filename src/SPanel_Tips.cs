@@ -52,8 +52,9 @@ namespace AlvoVel
             _rootPanel.SetActive(false);
             if (yesAction != null)
             {
-                yesAction();
+                System.Action action = yesAction;
                 yesAction = null;
+                action();
             }
 
         }
@@ -64,8 +65,9 @@ namespace AlvoVel
             _rootPanel.SetActive(false);
             if (noAction != null)
             {
-                noAction();
+                System.Action action = noAction;
                 noAction = null;
+                action();
             }
         }
 

@@ -14,7 +14,7 @@ namespace AlvoVel.Tests
         [InlineData(RuntimePlatform.WindowsPlayer, "Windows")]
         [InlineData(RuntimePlatform.Android, "Android")]
         [InlineData(RuntimePlatform.IPhonePlayer, "iOS")]
-        [InlineData(RuntimePlatform.OSXPlayer, "WebGL")]
+        [InlineData(RuntimePlatform.OSXPlayer, "iOS")]
         [InlineData(RuntimePlatform.LinuxPlayer, "Windows")]
         public void PlayerPlatformMapsToBuildName(RuntimePlatform platform, string expected)
         {

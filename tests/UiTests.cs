@@ -46,6 +46,15 @@ namespace AlvoVel.Tests
             yes.onClick.Invoke();
             Assert.False(mask.activeSelf);
             Assert.Equal(1, yesCalls);
+
+            // Yes 回调中再次弹窗：新弹窗的 Yes 仍然有效
+            int secondCalls = 0;
+            tips.ShowTips("First", "Text", () => tips.ShowTips("Second", "Text", () => secondCalls++, () => { }), () => { });
+            yes.onClick.Invoke();
+            Assert.True(mask.activeSelf);
+            Assert.Equal("Second", title.text);
+            yes.onClick.Invoke();
+            Assert.Equal(1, secondCalls);
         }
 
         [Fact]

@@ -58,9 +58,9 @@ namespace AlvoVelHost
             SEventManager.RegisterEvent(SEventManager.EVENT.BEGIN, (ev, eventArgs) => Console.WriteLine("event " + ev + ": " + string.Join(" ", eventArgs)));
             SEventManager.FireEvent(SEventManager.EVENT.BEGIN, args[3], args[4]);
 
-            string bundles = Path.GetFullPath(args[1]);
+            string bundles = Path.GetFullPath(args[1]).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             foreach (string file in Directory.GetFiles(bundles, "*", SearchOption.AllDirectories))
-                SResourceManagerR.SaveAssetBundle(file.Substring(bundles.Length + 1).Replace('\\', '/'), File.ReadAllBytes(file));
+                SResourceManagerR.SaveAssetBundle(file.Substring(bundles.Length).Replace('\\', '/'), File.ReadAllBytes(file));
             SResourceManagerR.SaveRemoteVersionJson(File.ReadAllText(args[2]));
             SVersionInfoR version = SResourceManagerR.GetLocalVersionInfo();
             Console.WriteLine("version: " + version.version + ", files: " + version.fileCount);

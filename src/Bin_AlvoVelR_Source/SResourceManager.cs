@@ -249,11 +249,13 @@ namespace AlvoVel
                 if (www.result == UnityWebRequest.Result.ConnectionError || www.result == UnityWebRequest.Result.ProtocolError)
                 {
                     Debug.LogError($"{"32,7D,7F,34,23,36,31,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,35,21,66,37,31,20,29,3E,2B,34,24,42,38,2C,2C,31,2D,7D"}" + www.error);
+                    www.Dispose();
                     return null;
                 }
 
                 // 得到版本信息
                 retRemoteDorvera = www.downloadHandler.text;
+                www.Dispose();
             }
 
             return retRemoteDorvera;
@@ -322,11 +324,13 @@ namespace AlvoVel
                 if (request.result == UnityWebRequest.Result.ConnectionError || request.result == UnityWebRequest.Result.ProtocolError)
                 {
                     Debug.LogError($"{"32,7D,7F,34,23,36,31,2B,3D,32,35,29,26,7D,2A,25,2B,3D,26,76,2F,25,74,34,37,7C,3E,64,65,22,37,24,20,25,1D,32,34,23,71,0F,5B"}" + request.error);
+                    request.Dispose();
                     return null;
                 }
 
                 // 得到版本信息
                 retRemoteDorvera = request.downloadHandler.text;
+                request.Dispose();
             }
 
             // 直接反序列化json

@@ -7,10 +7,10 @@ namespace AlvoVel
     public class SToolFunctionR
     {
         // 获取文件的大小 - 单位 : Byte
-        public static int GetFileSize(string fileFullPath)
+        public static long GetFileSize(string fileFullPath)
         {
             FileInfo fileInfo = new FileInfo(fileFullPath);
-            return (int)fileInfo.Length;
+            return fileInfo.Length;
         }
 
         // 获取文件所在的目录路径（去掉文件名）
@@ -65,11 +65,11 @@ namespace AlvoVel
     {
         private string _fileName;
         private string _hashInfo;
-        private int _fileSize;
+        private long _fileSize;
 
         public string fileName { get => _fileName; set => _fileName = value; }
         public string hashInfo { get => _hashInfo; set => _hashInfo = value; }
-        public int fileSize { get => _fileSize; set => _fileSize = value; }
+        public long fileSize { get => _fileSize; set => _fileSize = value; }
     }
 
     // 版本信息类

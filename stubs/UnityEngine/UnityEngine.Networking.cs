@@ -16,7 +16,7 @@ namespace UnityEngine.Networking
         public string text { get; internal set; } = "";
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         public enum Result
         {
@@ -76,6 +76,11 @@ namespace UnityEngine.Networking
             {
                 isDone = true;
             }
+        }
+
+        // The stand-in holds no native resources; the response is closed in SendWebRequest.
+        public void Dispose()
+        {
         }
 
         private static string ReadBody(WebResponse response)

@@ -86,7 +86,7 @@ namespace AlvoVel
                             break;
 
                         case RuntimePlatform.OSXPlayer:
-                            buildPlatform = "WebGL";
+                            buildPlatform = "iOS";
                             break;
 
                         default:
@@ -144,7 +144,7 @@ namespace AlvoVel
                         break;
 
                     case RuntimePlatform.OSXPlayer:
-                        buildPlatform = "WebGL";
+                        buildPlatform = "iOS";
                         break;
 
                     default:
