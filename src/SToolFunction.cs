@@ -19,8 +19,7 @@ namespace AlvoVel
 
             string[] strArray = abFullNameWithPath.Split('/');
             string filename = strArray[strArray.Length - 1];
-            string fileNameWithNoExtension = abFullNameWithPath.Substring(0, abFullNameWithPath.Length - filename.Length);
-            return fileNameWithNoExtension;
+            return abFullNameWithPath.Substring(0, abFullNameWithPath.Length - filename.Length);
         }
 
         // 获取下载速度
@@ -29,26 +28,24 @@ namespace AlvoVel
         {
             //计算下载速度
             float speed = alreadyDownloadBytes / downloadTime;
-            string unit = $"{"B/s"}";
+            string unit = "B/s";
 
             if (Math.Floor(speed / 1024) > 0)
             {
                 speed /= 1024;
-                unit = $"{"KB/s"}";
+                unit = "KB/s";
             }
 
             if (Math.Floor(speed / 1024) > 0)
             {
                 speed /= 1024;
-                unit = $"{"MB/s"}";
+                unit = "MB/s";
             }
 
             //保留2位小数
             speed = (float)Math.Round(speed, 2);
 
-            string retDownloadSpeed = speed.ToString() + $"{"_"}" + unit;
-
-            return retDownloadSpeed;
+            return speed.ToString() + "_" + unit;
         }
         // 确保这个路径是存在的
         public static void MakeSurePathExisted(string path)
