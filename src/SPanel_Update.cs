@@ -12,7 +12,7 @@ namespace AlvoVel
     {
         //提示框
         GameObject updateTips;
-        GameObject uipbCurDir;
+        GameObject progressBar;
      
         public override void UI_Awake()
         {
@@ -20,7 +20,7 @@ namespace AlvoVel
             GameObject panelRoot = GameObject.Find("_SUIMgr");
             _rootPanel = panelRoot.transform.Find("Panel_Blank").gameObject;
             updateTips = _rootPanel.transform.Find("Text_Tips").gameObject;
-            uipbCurDir = _rootPanel.transform.Find("Image_Bottom").gameObject;
+            progressBar = _rootPanel.transform.Find("Image_Bottom").gameObject;
            
         }
 
@@ -37,7 +37,7 @@ namespace AlvoVel
             if (percent >= 1)
                 percent = 1;
 
-            uipbCurDir.GetComponent<Image>().fillAmount = percent;
+            progressBar.GetComponent<Image>().fillAmount = percent;
         }
 
 

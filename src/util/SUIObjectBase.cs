@@ -45,8 +45,7 @@ namespace AlvoVel
         //获取子UI物体
         public GameObject GetSubUI(string subUIName)
         {
-            Transform transTemp = _rootPanel.transform.Find(subUIName);
-            return transTemp.gameObject;
+            return _rootPanel.transform.Find(subUIName).gameObject;
         }
 
         /// <summary>
